@@ -1,0 +1,13 @@
+using System;
+using System.Windows.Forms;
+namespace TIDGarvetroUHF
+{
+	internal static class Program
+	{
+		[MTAThread]
+		private static void Main()
+		{
+			Application.Run(new frmMain());
+		}
+	}
+}
