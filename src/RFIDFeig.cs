@@ -2801,10 +2801,10 @@ public class RFIDFeig
                 GetReaderType = FEDM_ISC_NAME_CPRM02;
                 break;
             case FEDM_ISC_TYPE_CPR02:
-                GetReaderType = FEDM_ISC_NAME_CPRM02_U;
+                GetReaderType = FEDM_ISC_NAME_CPR02;
                 break;
             case FEDM_ISC_TYPE_CPRM02_U:
-                GetReaderType = FEDM_ISC_NAME_CPR02;
+                GetReaderType = FEDM_ISC_NAME_CPRM02_U;
                 break;
             case FEDM_ISC_TYPE_CPR02_U:
                 GetReaderType = FEDM_ISC_NAME_CPR02_U;
