@@ -2630,9 +2630,9 @@ public class RFIDFeig
             TagTyp = GetTransponderTyp(Convert.ToInt32(resData));
             if (resData == "03")
             {
-                ReturnData = Data.Substring(4, 24);
+                ReturnData = Data.Substring(4, 16);
             }
-            else
+            else if (Data.Length >= 34)
             {
                 ReturnData = Data.Substring(10, 24);
             }

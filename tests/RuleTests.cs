@@ -11,10 +11,15 @@ namespace TIDGarvetroUHF.Tests
 	public class RuleTests : MainFormFixture
 	{
 		[Test]
-		public void InventoryWithTwoTagsGivesEmptyUidAndWithNoTagFails()
+		public void InventoryWithTwoTagsOrAShortEpcGivesEmptyUidAndWithNoTagFails()
 		{
 			Connect();
 			WriteReader(ReaderLine, TagLine, "84 E2003412013100000000FFFF");
+			Assert.IsTrue(Form.RFID.GetUID());
+			Assert.AreEqual("", Form.RFID.UIDNr);
+
+			// a 64-bit EPC: a reply of 14 bytes, too short for the 24 digits that the program reads
+			WriteReader(ReaderLine, "84 E200341201310000");
 			Assert.IsTrue(Form.RFID.GetUID());
 			Assert.AreEqual("", Form.RFID.UIDNr);
 
