@@ -29,7 +29,7 @@ namespace TIDGarvetroUHF.Tests
 		}
 
 		[Test]
-		public void ReadTagBlock24KeepsBlockOrderForIndex0AndReversesItForIndex1()
+		public void ReadTagBlock24KeepsBlockOrderForIndex0AndReversesItForIndex1And2()
 		{
 			Connect();
 			Assert.IsTrue(Form.RFID.GetUID());
@@ -37,6 +37,11 @@ namespace TIDGarvetroUHF.Tests
 			Assert.AreEqual("66778899", Form.RFID.BlockDataHex);
 			Assert.IsTrue(Form.RFID.ReadTagBlock24(3, 2, 1));
 			Assert.AreEqual("88996677", Form.RFID.BlockDataHex);
+
+			// index 2: 8 blocks of 2 bytes in reverse order, as text; user memory "0123456789ABCDEF"
+			WriteReader(ReaderLine, "84 " + Epc + " 30313233343536373839414243444546");
+			Assert.IsTrue(Form.RFID.ReadTagBlock24(0, 8, 2));
+			Assert.AreEqual("EFCDAB8967452301", Form.RFID.BlockDataAScII);
 		}
 
 		[Test]
