@@ -2166,7 +2166,7 @@ public class RFIDFeig
             Data = Data + " ";
         }
         //Byte-getausched
-        if (Index == 1)
+        if (Index == 1 && Blaenge == 2)
         {
             NewData = Data.Substring(4, 4) + Data.Substring(0, 4);
             Data = NewData;
@@ -2243,9 +2243,9 @@ public class RFIDFeig
             Data = Data + " ";
         }
         //Byte-getausched
-        if (Index == 1)
+        if (Index == 1 && Blaenge == 2)
         {
-            NewData = Data.Substring(4, 2) + Data.Substring(0, 2);
+            NewData = Data.Substring(2, 2) + Data.Substring(0, 2);
             Data = NewData;
         }
 
@@ -2254,20 +2254,20 @@ public class RFIDFeig
         {       
             if (Blaenge == 8)
             {
-                NewData = Data.Substring(28, 4) + Data.Substring(24, 4) + Data.Substring(20, 4) + Data.Substring(16, 4) +
-                    Data.Substring(12, 4) + Data.Substring(8, 4) + Data.Substring(4, 4) + Data.Substring(0, 4);
+                NewData = Data.Substring(14, 2) + Data.Substring(12, 2) + Data.Substring(10, 2) + Data.Substring(8, 2) +
+                    Data.Substring(6, 2) + Data.Substring(4, 2) + Data.Substring(2, 2) + Data.Substring(0, 2);
                 Data = NewData;
             }
             if (Blaenge == 32)
             {
-                NewData = Data.Substring(124, 4) + Data.Substring(120, 4) + Data.Substring(116, 4) + Data.Substring(112, 4) +
-                   Data.Substring(108, 4) + Data.Substring(104, 4) + Data.Substring(100, 4) + Data.Substring(96, 4) +
-                   Data.Substring(92, 4) + Data.Substring(88, 4) + Data.Substring(84, 4) + Data.Substring(80, 4) +
-                   Data.Substring(76, 4) + Data.Substring(72, 4) + Data.Substring(68, 4) + Data.Substring(64, 4) +
-                   Data.Substring(60, 4) + Data.Substring(56, 4) + Data.Substring(52, 4) + Data.Substring(48, 4) +
-                   Data.Substring(44, 4) + Data.Substring(40, 4) + Data.Substring(36, 4) + Data.Substring(32, 4) +
-                   Data.Substring(28, 4) + Data.Substring(24, 4) + Data.Substring(20, 4) + Data.Substring(16, 4) +
-                   Data.Substring(12, 4) + Data.Substring(8, 4) + Data.Substring(4, 4) + Data.Substring(0, 4);
+                NewData = Data.Substring(62, 2) + Data.Substring(60, 2) + Data.Substring(58, 2) + Data.Substring(56, 2) +
+                   Data.Substring(54, 2) + Data.Substring(52, 2) + Data.Substring(50, 2) + Data.Substring(48, 2) +
+                   Data.Substring(46, 2) + Data.Substring(44, 2) + Data.Substring(42, 2) + Data.Substring(40, 2) +
+                   Data.Substring(38, 2) + Data.Substring(36, 2) + Data.Substring(34, 2) + Data.Substring(32, 2) +
+                   Data.Substring(30, 2) + Data.Substring(28, 2) + Data.Substring(26, 2) + Data.Substring(24, 2) +
+                   Data.Substring(22, 2) + Data.Substring(20, 2) + Data.Substring(18, 2) + Data.Substring(16, 2) +
+                   Data.Substring(14, 2) + Data.Substring(12, 2) + Data.Substring(10, 2) + Data.Substring(8, 2) +
+                   Data.Substring(6, 2) + Data.Substring(4, 2) + Data.Substring(2, 2) + Data.Substring(0, 2);
                 Data = NewData;
             }
         }

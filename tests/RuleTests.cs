@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -42,6 +43,23 @@ namespace TIDGarvetroUHF.Tests
 			WriteReader(ReaderLine, "84 " + Epc + " 30313233343536373839414243444546");
 			Assert.IsTrue(Form.RFID.ReadTagBlock24(0, 8, 2));
 			Assert.AreEqual("EFCDAB8967452301", Form.RFID.BlockDataAScII);
+		}
+
+		[Test]
+		public void WriteTagBlockSwapsBlocksOfItsOwnSizeForIndex1And2()
+		{
+			Connect();
+			Assert.IsTrue(Form.RFID.GetUID());
+			Form.RFID.WriteTagBlock24(3, 2, "ABCD", 1);
+			Assert.AreEqual("CDAB", WrittenData(20));
+			Form.RFID.WriteTagBlock24(0, 8, "0123456789ABCDEF", 2);
+			Assert.AreEqual("EFCDAB8967452301", WrittenData(20));
+
+			// blocks of 4 bytes: index 1 swaps two blocks and writes three as they are
+			Form.RFID.WriteTagBlock(0, 2, "01234567", 1);
+			Assert.AreEqual("45670123", WrittenData(13));
+			Form.RFID.WriteTagBlock(0, 3, "0123456789AB", 1);
+			Assert.AreEqual("0123456789AB", WrittenData(13));
 		}
 
 		[Test]
@@ -126,6 +144,13 @@ namespace TIDGarvetroUHF.Tests
 			Assert.IsFalse(rfid.Initialize("x"));
 			Assert.IsFalse(rfid.IsActive);
 			CollectionAssert.AreEqual(new string[] { "iReaderHnd = OK", "iPortHnd = ERROR" }, info);
+		}
+
+		/// <summary>The data of the last write request that RFIDFeig built, as text from its byte first.</summary>
+		private string WrittenData(int first)
+		{
+			byte[] request = (byte[])typeof(RFIDFeig).GetField("Write_Array", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form.RFID);
+			return Encoding.ASCII.GetString(request, first, request.Length - first);
 		}
 
 		/// <summary>Calls RFIDFeig's import of a configuration block command for block 0xA4 on its reader.</summary>
