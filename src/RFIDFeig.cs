@@ -625,6 +625,7 @@ public class RFIDFeig
     private byte[] WriteMi_Array;
 
     private int iReaderHnd, iPortHnd, ideviceID;
+    private bool IsUSBPort = false;           //iPortHnd von FEUSB_ScanAndOpen
     private int iRspLen, iReqLen;
     private int R_Result;
 
@@ -1984,6 +1985,7 @@ public class RFIDFeig
         IsActive = false;
         iReaderHnd = -1;
         iPortHnd = -1;
+        IsUSBPort = true;
         iReaderHnd = FEISC_NewReader(iDataType);
         if (iReaderHnd > 0)
         {
@@ -2014,6 +2016,7 @@ public class RFIDFeig
         IsActive = false;
         iReaderHnd = -1;
         iPortHnd  = -1;
+        IsUSBPort = false;
         iReaderHnd = FEISC_NewReader(iDataType);
 
         if (iReaderHnd > 0)
@@ -2062,10 +2065,13 @@ public class RFIDFeig
 
         if (iPortHnd > 0)
         {
-            ReaderUnload = FECOM_ClosePort(iPortHnd);
+            if (IsUSBPort) ReaderUnload = FEUSB_CloseDevice(iPortHnd);
+            else ReaderUnload = FECOM_ClosePort(iPortHnd);
+            iPortHnd = -1;
         }
 
         if (iReaderHnd > 0) ReaderUnload = FEISC_DeleteReader(iReaderHnd);
+        iReaderHnd = -1;
         IsActive = false;
         return ReaderUnload;
     }
