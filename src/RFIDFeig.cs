@@ -2409,8 +2409,8 @@ public class RFIDFeig
                     {
                         if (Index == 0) BlockDataHex = BlockDataHex + GetByteDataBufferToHexInverted(cRspData, d0, d1);
                         if (Index == 1) BlockDataHex = GetByteDataBufferToHexInverted(cRspData, d0, d1) + BlockDataHex;
-                        d0 = d0 + 5;
-                        d1 = d1 + 5;
+                        d0 = d0 + 17;
+                        d1 = d1 + 17;
                     }
                     BlockDataAScII = HexToASCII(BlockDataHex);
                 }
