@@ -2088,7 +2088,7 @@ public class RFIDFeig
                        "Hardware Type" + "\r\n" + "Reader Firmware" + "\r\n" +
                        "Transponder Types";
         SoftwareInfo = ByteToHex(Read_Array);
-        SoftwareInfo = SoftwareInfo.Substring(1, 16);
+        SoftwareInfo = SoftwareInfo.Substring(0, 16);
         return (R_Result == 0);
     }
 
