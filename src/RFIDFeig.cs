@@ -1927,7 +1927,7 @@ public class RFIDFeig
         NotCTS = false;
         FECOM_DoPortCmd(iPortHnd, GetASCIIByte("GetCTS"), Value_Array);
         Data = System.Text.Encoding.Default.GetString(Value_Array, 0, Value_Array.Length);
-        NotCTS = (Data.IndexOf("OFF") == -1);
+        NotCTS = (Data.IndexOf("ON") == -1);
 
         if (IsReaderDown != null)
             IsReaderDown(NotCTS);
