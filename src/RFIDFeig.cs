@@ -1961,8 +1961,8 @@ public class RFIDFeig
     {
         bool SetOn = false;
         bool DTR=false,RTS=false;
-        DTR = (FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetDTR"), GetASCIIByte("ON")) == 1);
-        RTS = (FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetRTS"), GetASCIIByte("ON")) == 1);
+        DTR = (FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetDTR"), GetASCIIByte("ON")) == 0);
+        RTS = (FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetRTS"), GetASCIIByte("ON")) == 0);
         
         return (DTR & RTS);
     }
