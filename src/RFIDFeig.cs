@@ -2022,7 +2022,7 @@ public class RFIDFeig
         if (iReaderHnd > 0)
         {
             if (GetReaderText != null)GetReaderText("iReaderHnd = OK");
-            My_ComArray[0] = Convert.ToByte(Convert.ToChar(Port));
+            My_ComArray = GetASCIIByte(Port);
             iPortHnd = FECOM_OpenPort(My_ComArray);
 
             if (iPortHnd > 0)
