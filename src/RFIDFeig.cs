@@ -2679,7 +2679,7 @@ public class RFIDFeig
         ClearArray(ref Config_Array);
         R_Result = FEISC_0x80_ReadConfBlock(iReaderHnd, 0xFF, 0xA4, Config_Array, iDataType);
 
-        RFPower = Config_Array[2];
+        if (R_Result == 0) RFPower = Config_Array[2];
 
         GetErrorText(R_Result);
         return R_Result;
