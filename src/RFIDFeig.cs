@@ -2628,7 +2628,7 @@ public class RFIDFeig
         TagTyp = "";
 
         if (Data.Length < 22) return ReturnData;
-        len = Convert.ToInt32(Data.Substring(0, 2));
+        len = Convert.ToInt32(Data.Substring(0, 2), 16);
         Data = Data.Substring(2, Data.Length - 2);
         if (len == 1)
         {

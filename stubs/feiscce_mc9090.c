@@ -26,7 +26,7 @@
 #define STATUS_UNKNOWN_CMD    0x80
 
 #define MAX_READERS 64
-#define MAX_TAGS 8
+#define MAX_TAGS 12
 #define MAX_EPC 32
 #define MAX_USER 128
 #define CONF_BLOCK 14

@@ -12,10 +12,18 @@ namespace TIDGarvetroUHF.Tests
 	public class RuleTests : MainFormFixture
 	{
 		[Test]
-		public void InventoryWithTwoTagsOrAShortEpcGivesEmptyUidAndWithNoTagFails()
+		public void InventoryWithTwoOrTenTagsOrAShortEpcGivesEmptyUidAndWithNoTagFails()
 		{
 			Connect();
 			WriteReader(ReaderLine, TagLine, "84 E2003412013100000000FFFF");
+			Assert.IsTrue(Form.RFID.GetUID());
+			Assert.AreEqual("", Form.RFID.UIDNr);
+
+			// ten tags: the reply counts them as 0A
+			string[] lines = new string[11];
+			lines[0] = ReaderLine;
+			for (int i = 1; i <= 10; i++) lines[i] = "84 E2003412013100000000FF" + i.ToString("X2");
+			WriteReader(lines);
 			Assert.IsTrue(Form.RFID.GetUID());
 			Assert.AreEqual("", Form.RFID.UIDNr);
 
