@@ -2662,6 +2662,7 @@ public class RFIDFeig
         ClearArray(ref Config_Array);
 
         R_Result = FEISC_0x80_ReadConfBlock(iReaderHnd, 0xFF, 0xA4, Config_Array, iDataType);
+        if (R_Result == 0 && RFPower < 0) R_Result = FEISC_ERR_PARAMETER_OUT_OF_RANGE;
         if (R_Result == 0)
         {
             Config_Array[2] = Convert.ToByte(RFPower);

@@ -71,6 +71,10 @@ namespace TIDGarvetroUHF.Tests
 		public void SetRFStoresThePowerThatGetRFShows()
 		{
 			Connect();
+			// no power chosen yet
+			Click("btSetRF");
+			Assert.AreEqual("Set RFPower = Error", Info[Info.Length - 1]);
+
 			ComboBox power = Control<ComboBox>("cbRFPower");
 			power.SelectedIndex = 0;
 			Click("btSetRF");
