@@ -2729,21 +2729,21 @@ public class RFIDFeig
 
         switch (ival)
         {
-            case 0x00: GetTransponderTyp = FEDM_ISC_TR_NAME_ICODE1;break;
-            case 0x01: GetTransponderTyp = FEDM_ISC_TR_NAME_TAGIT; break;
-            case 0x03: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO15693; break;
-            case 0x04: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO14443A; break;
-            case 0x05: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO14443B; break;
-            case 0x06: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC; break;
-            case 0x07: GetTransponderTyp = FEDM_ISC_TR_NAME_ICODE_UID; break;
-            case 0x08: GetTransponderTyp = FEDM_ISC_TR_NAME_JEWEL; break;
-            case 0x64: GetTransponderTyp = FEDM_ISC_TR_NAME_0x64; break;
-            case 0x80: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO18000_6_A; break;
-            case 0x81: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO18000_6_B; break;
-            case 0x83: GetTransponderTyp = FEDM_ISC_TR_NAME_EM4222; break;
-            case 0x84: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC_CLASS1_GEN2; break;
-            case 0x88: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC_CLASS0; break;
-            case 0x89: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC_CLASS1_GEN1; break;
+            case FEDM_ISC_TR_TYPE_ICODE1: GetTransponderTyp = FEDM_ISC_TR_NAME_ICODE1;break;
+            case FEDM_ISC_TR_TYPE_TAGIT: GetTransponderTyp = FEDM_ISC_TR_NAME_TAGIT; break;
+            case FEDM_ISC_TR_TYPE_ISO15693: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO15693; break;
+            case FEDM_ISC_TR_TYPE_ISO14443A: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO14443A; break;
+            case FEDM_ISC_TR_TYPE_ISO14443B: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO14443B; break;
+            case FEDM_ISC_TR_TYPE_EPC: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC; break;
+            case FEDM_ISC_TR_TYPE_ICODE_UID: GetTransponderTyp = FEDM_ISC_TR_NAME_ICODE_UID; break;
+            case FEDM_ISC_TR_TYPE_JEWEL: GetTransponderTyp = FEDM_ISC_TR_NAME_JEWEL; break;
+            case FEDM_ISC_TR_TYPE_0x64: GetTransponderTyp = FEDM_ISC_TR_NAME_0x64; break;
+            case FEDM_ISC_TR_TYPE_ISO18000_6_A: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO18000_6_A; break;
+            case FEDM_ISC_TR_TYPE_ISO18000_6_B: GetTransponderTyp = FEDM_ISC_TR_NAME_ISO18000_6_B; break;
+            case FEDM_ISC_TR_TYPE_EM4222: GetTransponderTyp = FEDM_ISC_TR_NAME_EM4222; break;
+            case FEDM_ISC_TR_TYPE_EPC_CLASS1_GEN2: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC_CLASS1_GEN2; break;
+            case FEDM_ISC_TR_TYPE_EPC_CLASS0: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC_CLASS0; break;
+            case FEDM_ISC_TR_TYPE_EPC_CLASS1_GEN1: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC_CLASS1_GEN1; break;
 
             case FEDM_ISC_TR_TYPE_EPC_GEN2_HF: GetTransponderTyp = FEDM_ISC_TR_NAME_EPC_GEN2_HF; break;
             case FEDM_ISC_TR_TYPE_STM_SR176: GetTransponderTyp = FEDM_ISC_TR_NAME_STM_SR176; break;
@@ -2762,16 +2762,16 @@ public class RFIDFeig
             case FEDM_ISC_TYPE_ISCM01:
                 GetReaderType = FEDM_ISC_NAME_ISCM01;
                 break;
-            case 0x1F:
+            case FEDM_ISC_TYPE_ISCM02:
                 GetReaderType = FEDM_ISC_NAME_ISCM02;
                 break;
-            case 0x28:
+            case FEDM_ISC_TYPE_ISCLR100:
                 GetReaderType = FEDM_ISC_NAME_ISCLR100;
                 break;
-            case 0x29:
+            case FEDM_ISC_TYPE_ISCLR200:
                 GetReaderType = FEDM_ISC_NAME_ISCLR200;
                 break;
-            case 0x2A:
+            case FEDM_ISC_TYPE_ISCLR2000:
                 GetReaderType = FEDM_ISC_NAME_ISCLR2000;
                 break;
             case FEDM_ISC_TYPE_ISCPRHD102_X:
