@@ -2713,14 +2713,14 @@ public class RFIDFeig
         return R_Result;
     }
 
-    public string GetTransponderTyp(int iStatus)
+    public string GetTransponderTyp(int iTyp)
     {
         string GetTransponderTyp = string.Empty;
         int ival;
 
         try
         {
-            ival = Convert.ToInt32("0x" + iStatus.ToString(), 16);
+            ival = Convert.ToInt32("0x" + iTyp.ToString(), 16);
         }
         catch (Exception)
         {
@@ -2754,10 +2754,10 @@ public class RFIDFeig
         return GetTransponderTyp;
     }
 
-    public string GetReaderTyp(int istatus)
+    public string GetReaderTyp(int iTyp)
     {
         string GetReaderType = "";
-        switch (istatus)
+        switch (iTyp)
         {
             case FEDM_ISC_TYPE_ISCM01:
                 GetReaderType = FEDM_ISC_NAME_ISCM01;
