@@ -2299,7 +2299,7 @@ public class RFIDFeig
         bool R_OK = false;
         int loop = 0;
         int d0 = 3, d1 = 4;
-        string dummy = "";
+        string SwappedHex = "";
         
         BlockDataHex = "";
         cRspData = new byte[512];
@@ -2350,16 +2350,16 @@ public class RFIDFeig
                     if (BLaenge == 8)
                     {
                         BlockDataHex = GetByteDataBufferToHex(cRspData, d0, iRspLen - 1);
-                        dummy = BlockDataHex.Substring(42, 4) + BlockDataHex.Substring(36, 4) + BlockDataHex.Substring(30, 4) + BlockDataHex.Substring(24, 4) +
+                        SwappedHex = BlockDataHex.Substring(42, 4) + BlockDataHex.Substring(36, 4) + BlockDataHex.Substring(30, 4) + BlockDataHex.Substring(24, 4) +
                                 BlockDataHex.Substring(18, 4) + BlockDataHex.Substring(12, 4) + BlockDataHex.Substring(6, 4) + BlockDataHex.Substring(0, 4);
-                        BlockDataAScII = HexToASCII(dummy);
+                        BlockDataAScII = HexToASCII(SwappedHex);
                     }
 
                 if (Index == 2)
                     if (BLaenge == 32)
                     {
                         BlockDataHex = GetByteDataBufferToHex(cRspData, d0, iRspLen - 1);
-                        dummy = BlockDataHex.Substring(186, 4) + BlockDataHex.Substring(180, 4) + BlockDataHex.Substring(174, 4) + BlockDataHex.Substring(168, 4) +
+                        SwappedHex = BlockDataHex.Substring(186, 4) + BlockDataHex.Substring(180, 4) + BlockDataHex.Substring(174, 4) + BlockDataHex.Substring(168, 4) +
                                 BlockDataHex.Substring(162, 4) + BlockDataHex.Substring(156, 4) + BlockDataHex.Substring(150, 4) + BlockDataHex.Substring(144, 4) +
                                 BlockDataHex.Substring(138, 4) + BlockDataHex.Substring(132, 4) + BlockDataHex.Substring(126, 4) + BlockDataHex.Substring(120, 4) +
                                 BlockDataHex.Substring(114, 4) + BlockDataHex.Substring(108, 4) + BlockDataHex.Substring(102, 4) + BlockDataHex.Substring(96, 4) +
@@ -2367,7 +2367,7 @@ public class RFIDFeig
                                 BlockDataHex.Substring(66, 4) + BlockDataHex.Substring(60, 4) + BlockDataHex.Substring(54, 4) + BlockDataHex.Substring(48, 4) +
                                 BlockDataHex.Substring(42, 4) + BlockDataHex.Substring(36, 4) + BlockDataHex.Substring(30, 4) + BlockDataHex.Substring(24, 4) +
                                 BlockDataHex.Substring(18, 4) + BlockDataHex.Substring(12, 4) + BlockDataHex.Substring(6, 4) + BlockDataHex.Substring(0, 4);
-                        BlockDataAScII = HexToASCII(dummy);
+                        BlockDataAScII = HexToASCII(SwappedHex);
                     }
             }
         }
@@ -2464,7 +2464,7 @@ public class RFIDFeig
         bool ReadTagBlock = false;
         int loop = 0;
         int d0 = 3, d1 = 6;
-        string dummy = "";       
+        string SwappedHex = "";       
         BlockDataHex = "";
         cRspData = new byte[512];
         R_Result = -1;
@@ -2505,15 +2505,15 @@ public class RFIDFeig
                 if (Index == 2 && BLaenge == 8) 
                 {
                     BlockDataHex = GetByteDataBufferToHex(cRspData, d0, iRspLen - 1);
-                    dummy = BlockDataHex.Substring(70,8) + BlockDataHex.Substring(60, 8) + BlockDataHex.Substring(50, 8) + BlockDataHex.Substring(40, 8) +
+                    SwappedHex = BlockDataHex.Substring(70,8) + BlockDataHex.Substring(60, 8) + BlockDataHex.Substring(50, 8) + BlockDataHex.Substring(40, 8) +
                             BlockDataHex.Substring(30, 8) + BlockDataHex.Substring(20, 8) + BlockDataHex.Substring(10, 8) + BlockDataHex.Substring(0, 8);
-                    BlockDataAScII = HexToASCII(dummy);
+                    BlockDataAScII = HexToASCII(SwappedHex);
                 }
                 
                 if (Index == 2 && BLaenge == 32)
                 {
                     BlockDataHex = GetByteDataBufferToHex(cRspData, d0, iRspLen - 1);
-                    dummy = BlockDataHex.Substring(310, 8) + BlockDataHex.Substring(300, 8) + BlockDataHex.Substring(290, 8) + BlockDataHex.Substring(280, 8) +
+                    SwappedHex = BlockDataHex.Substring(310, 8) + BlockDataHex.Substring(300, 8) + BlockDataHex.Substring(290, 8) + BlockDataHex.Substring(280, 8) +
                             BlockDataHex.Substring(270, 8) + BlockDataHex.Substring(260, 8) + BlockDataHex.Substring(250, 8) + BlockDataHex.Substring(240, 8) +
                             BlockDataHex.Substring(230, 8) + BlockDataHex.Substring(220, 8) + BlockDataHex.Substring(210, 8) + BlockDataHex.Substring(200, 8) +
                             BlockDataHex.Substring(190, 8) + BlockDataHex.Substring(180, 8) + BlockDataHex.Substring(170, 8) + BlockDataHex.Substring(160, 8) +
@@ -2521,7 +2521,7 @@ public class RFIDFeig
                             BlockDataHex.Substring(110, 8) + BlockDataHex.Substring(100, 8) + BlockDataHex.Substring(90, 8) + BlockDataHex.Substring(80, 8) +
                             BlockDataHex.Substring(70, 8) + BlockDataHex.Substring(60, 8) + BlockDataHex.Substring(50, 8) + BlockDataHex.Substring(40, 8) +
                             BlockDataHex.Substring(30, 8) + BlockDataHex.Substring(20, 8) + BlockDataHex.Substring(10, 8) + BlockDataHex.Substring(0, 8);
-                    BlockDataAScII = HexToASCII(dummy);
+                    BlockDataAScII = HexToASCII(SwappedHex);
                 }
             }
         }
