@@ -2155,7 +2155,7 @@ public class RFIDFeig
 
         Write_Array = new byte[BLen+1];
         Write_Array[0] = 0x24;
-        Write_Array[1] = 0x01;
+        Write_Array[1] = FEDM_ISC_ISO_MODE_ADR;
         Write_Array[2] = Convert.ToByte("0x" + csUID[0] + csUID[1], 16);
         Write_Array[3] = Convert.ToByte("0x" + csUID[2] + csUID[3], 16);
         Write_Array[4] = Convert.ToByte("0x" + csUID[4] + csUID[5], 16);
@@ -2238,7 +2238,7 @@ public class RFIDFeig
         Write_Array[12] = Convert.ToByte("0x" + UIDNr[18] + UIDNr[19], 16);
         Write_Array[13] = Convert.ToByte("0x" + UIDNr[20] + UIDNr[21], 16);
         Write_Array[14] = Convert.ToByte("0x" + UIDNr[22] + UIDNr[23], 16);
-        Write_Array[15] = 3;
+        Write_Array[15] = FEDM_ISC_ISO_BANK_USER_MEMORY;
         Write_Array[16] = 0;
         Write_Array[17] = BNr;
         Write_Array[18] = Blaenge;
@@ -2322,7 +2322,7 @@ public class RFIDFeig
         UID_Array24[12] = Convert.ToByte("0x" + UIDNr[18] + UIDNr[19], 16);
         UID_Array24[13] = Convert.ToByte("0x" + UIDNr[20] + UIDNr[21], 16);
         UID_Array24[14] = Convert.ToByte("0x" + UIDNr[22] + UIDNr[23], 16);
-        UID_Array24[15] = 3;
+        UID_Array24[15] = FEDM_ISC_ISO_BANK_USER_MEMORY;
         UID_Array24[16] = 0;
         UID_Array24[17] = BNr;  //Erster Datenblock 0x00
         UID_Array24[18] = BLaenge;   //Anzahl der Datenblöcke
@@ -2389,7 +2389,7 @@ public class RFIDFeig
         R_Result = -1;
 
         ReadMi_Array[0] = 0x23;
-        ReadMi_Array[1] = 0x02;
+        ReadMi_Array[1] = FEDM_ISC_ISO_MODE_SEL;
         ReadMi_Array[2] = BNr;
         ReadMi_Array[3] = BLaenge;
 
@@ -2433,7 +2433,7 @@ public class RFIDFeig
         WriteMi_Array = new byte[Len1+1];
 
         WriteMi_Array[0] = 0x24;
-        WriteMi_Array[1] = 0x02;
+        WriteMi_Array[1] = FEDM_ISC_ISO_MODE_SEL;
         WriteMi_Array[2] = BNr;
         WriteMi_Array[3] = BLaenge;
         WriteMi_Array[4] = 16;
@@ -2471,7 +2471,7 @@ public class RFIDFeig
 
         if (UIDNr.Length != 16) return false;
         UID_Array[0] = 0x23;
-        UID_Array[1] = 0x01;
+        UID_Array[1] = FEDM_ISC_ISO_MODE_ADR;
         UID_Array[2] = Convert.ToByte("0x" + UIDNr[0] + UIDNr[1], 16);
         UID_Array[3] = Convert.ToByte("0x" + UIDNr[2] + UIDNr[3], 16);
         UID_Array[4] = Convert.ToByte("0x" + UIDNr[4] + UIDNr[5], 16);
@@ -2546,7 +2546,7 @@ public class RFIDFeig
         }
 
         SelMifare_Array[0] = 0x25;
-        SelMifare_Array[1] = 0x01;
+        SelMifare_Array[1] = FEDM_ISC_ISO_MODE_ADR;
         SelMifare_Array[2] = Convert.ToByte("0x" + csUID[0] + csUID[1], 16);
         SelMifare_Array[3] = Convert.ToByte("0x" + csUID[2] + csUID[3], 16);
         SelMifare_Array[4] = Convert.ToByte("0x" + csUID[4] + csUID[5], 16);
