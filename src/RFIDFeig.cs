@@ -1676,7 +1676,7 @@ public class RFIDFeig
         for (i = BStart; i <= BStop; i++)
         {
             csSrc = ""; csSrc = Src[i].ToString("X");
-            if (csSrc.Length == 1) { csSrc = System.Convert.ToString("0") + csSrc; }
+            if (csSrc.Length == 1) { csSrc = "0" + csSrc; }
             GetByteDataBufferToHex = GetByteDataBufferToHex + csSrc;
         }
         return GetByteDataBufferToHex;
@@ -1707,7 +1707,7 @@ public class RFIDFeig
         {
             Data = "";
             Data = Src[i].ToString("X");
-            if (Data.Length == 1) Data = Convert.ToString("0") + Data;
+            if (Data.Length == 1) Data = "0" + Data;
             GetByteDataBufferToHexInverted = GetByteDataBufferToHexInverted + Data;
         }
         return GetByteDataBufferToHexInverted;
@@ -1723,7 +1723,7 @@ public class RFIDFeig
         for (i = 0; i <= DataLen - 1; i++)
         {
             Data = ""; Data = Src[i].ToString("X");
-            if (Data.Length == 1) Data = Convert.ToString("0") + Data;
+            if (Data.Length == 1) Data = "0" + Data;
             GetByteBufferToHex = GetByteBufferToHex + Data;
         }
         return GetByteBufferToHex;
@@ -1732,10 +1732,8 @@ public class RFIDFeig
     public string ASCIIToHex(string Input)
     {
         StringBuilder sb = new StringBuilder();
-        char ch;
-        foreach (char ch_loopVariable in Input)
+        foreach (char ch in Input)
         {
-            ch = ch_loopVariable;
             sb.Append(Convert.ToInt32(ch).ToString("X2"));
         }
         return sb.ToString();
@@ -1747,7 +1745,7 @@ public class RFIDFeig
         StringBuilder sb = new StringBuilder();
         for (n = 0; n <= Input.Length - 2; n += 2)
         {
-            sb.Append(Convert.ToChar(Convert.ToByte(Input.Substring(n, 2), 16))).ToString();
+            sb.Append(Convert.ToChar(Convert.ToByte(Input.Substring(n, 2), 16)));
         }
         return sb.ToString();
     }
@@ -1773,7 +1771,7 @@ public class RFIDFeig
         for (i = src.GetLowerBound(0); i <= src.GetUpperBound(0); i++)
         {
             csSrc = ""; csSrc = src[i].ToString("X2");
-            if (csSrc.Length == 1) csSrc = Convert.ToString("0") + csSrc;
+            if (csSrc.Length == 1) csSrc = "0" + csSrc;
             ts = ts + csSrc;
         }
         return ts;
@@ -1807,17 +1805,14 @@ public class RFIDFeig
     {
         byte[] GetDynASCIIByte = null;
         int i = 0;
-        byte[] m = null;
 
         GetDynASCIIByte = new byte[src.Length];
-        m = new byte[src.Length];
 
         i = 1;
         for (; i <= src.Length; i++)
         {
-            m[i - 1] = (byte)Convert.ToChar(src.Substring(i - 1, 1));
+            GetDynASCIIByte[i - 1] = (byte)Convert.ToChar(src.Substring(i - 1, 1));
         }
-        GetDynASCIIByte = m;
         return GetDynASCIIByte;
     }
 
@@ -1959,7 +1954,6 @@ public class RFIDFeig
 
     public bool SetOn()
     {
-        bool SetOn = false;
         bool DTR=false,RTS=false;
         DTR = (FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetDTR"), GetASCIIByte("ON")) == 0);
         RTS = (FECOM_DoPortCmd(iPortHnd, GetASCIIByte("SetRTS"), GetASCIIByte("ON")) == 0);
