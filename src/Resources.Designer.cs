@@ -21,8 +21,7 @@ namespace TIDGarvetroUHF.Properties
 			{
 				if (_resMgr == null)
 				{
-					ResourceManager resourceManager = new ResourceManager("TIDGarvetroUHF.Properties.Resources", typeof(Resources).Assembly);
-					_resMgr = resourceManager;
+					_resMgr = new ResourceManager("TIDGarvetroUHF.Properties.Resources", typeof(Resources).Assembly);
 				}
 				return _resMgr;
 			}

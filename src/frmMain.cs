@@ -73,7 +73,7 @@ namespace TIDGarvetroUHF
 		{
 			if (disposing && components != null)
 			{
-				((IDisposable)components).Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
